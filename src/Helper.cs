@@ -62,8 +62,8 @@ namespace UWILookup
 
             phone = phone.Trim();
 
-            var accountSid = "YOUR_TWILIO_ACCOUNT_SID";
-            var authToken = "YOUR_TWILIO_AUTH_TOKEN";
+            var accountSid = AppSetting.TwilioAccountSid;
+            var authToken = AppSetting.TwilioAuthToken;
 
             // **Important** Security protocol must be set on each application
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;

@@ -103,6 +103,8 @@ namespace UWILookup
         public static string FromEmail { get { return ConfigurationManager.AppSettings["FromEmail"]; } }
         public static string ContactUsTextReceiver { get { return ConfigurationManager.AppSettings["ContactUsTextReceiver"]; } }
         public static string ContactUsEmailReceiver { get { return ConfigurationManager.AppSettings["ContactUsEmailReceiver"]; } }
+        public static string TwilioAccountSid { get { return ConfigurationManager.AppSettings["TwilioAccountSid"]; } }
+        public static string TwilioAuthToken { get { return ConfigurationManager.AppSettings["TwilioAuthToken"]; } }
 
     }
 

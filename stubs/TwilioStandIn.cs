@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Twilio;
 using Twilio.Clients;
 using Twilio.Http;
+using UWILookup;
 
 namespace Stubs
 {
@@ -29,8 +30,8 @@ namespace Stubs
         public static TwilioStandIn Use()
         {
             TwilioStandIn standIn = new TwilioStandIn();
-            TwilioClient.Init("YOUR_TWILIO_ACCOUNT_SID", "YOUR_TWILIO_AUTH_TOKEN");
-            TwilioClient.SetRestClient(new TwilioRestClient("YOUR_TWILIO_ACCOUNT_SID", "YOUR_TWILIO_AUTH_TOKEN", httpClient: standIn));
+            TwilioClient.Init(AppSetting.TwilioAccountSid, AppSetting.TwilioAuthToken);
+            TwilioClient.SetRestClient(new TwilioRestClient(AppSetting.TwilioAccountSid, AppSetting.TwilioAuthToken, httpClient: standIn));
             return standIn;
         }
 
